@@ -88,7 +88,7 @@ namespace TestXYGraphics
             graphic.setFactors();
 
             //--------- Background Rectangle ---------
-            Rect rectback = new Rect(0, 0, this.Width, this.Height);
+            Rect rectback = new Rect(0, 0, controlWidth, controlHeight);
             dc.DrawRectangle(Brushes.Green, this.penBlack, rectback);
 
             //--------- Gitter Rectangle ---------
