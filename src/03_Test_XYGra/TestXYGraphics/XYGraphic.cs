@@ -202,6 +202,11 @@ namespace TestXYGraphics
                     // minus
                     drawXLinesMinus(dc);
                 }
+                if ((yAchse.xe - yAchse.xa) * yAchse.xsw < 0)
+                {
+                    // step against the range
+                    yAchse.xsw = -yAchse.xsw;
+                }
                 drawYLines(dc);
 
                 drawTextZentr(dc, 14, gitter.pixX0 + gitter.pixWidth * 0.5, 20, gitter.title);
@@ -421,12 +426,12 @@ namespace TestXYGraphics
                 double xpixy2 = gitter.pixX0 + gitter.pixWidth;
                 double xpixtext = gitter.pixX0 - dX-3;
                 double fontover2 = fontheight * 0.5;
-                while (ya <= ye)
+                while (yAchse.xsw > 0 ? ya <= ye : ya >= ye)
                 {
                     zaehler++;
                     sy = GOWandleY(ya);
                     ypix = gitter.MaxY - (gitter.pixY0 + sy);
-                    last = (ya + yAchse.xsw) > ye;
+                    last = yAchse.xsw > 0 ? (ya + yAchse.xsw) > ye : (ya + yAchse.xsw) < ye;
                     if (first)
                     {
                         ysub = gitter.MaxY - gitter.pixY0;
@@ -531,7 +536,7 @@ namespace TestXYGraphics
                 else
                 {
                     fy = faktorGowYMinus * (yAchse.xa - y);
-                    fy2 = fy + gitter.pixY0;
+                    fy2 = fy;
                     if (fy2 < 0)
                         fy2 = 0;
                     gow = fy2;
