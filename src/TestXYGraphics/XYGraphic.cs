@@ -72,9 +72,7 @@ namespace TestXYGraphics
 
             double controlWidth = this.ActualWidth;
             double controlHeight = this.ActualHeight;
-            bool checkX = this.ActualWidth > 0;
-            bool checkY = this.ActualHeight > 0;
-            if (!checkX || !checkY)
+            if (controlWidth <= 0 || controlHeight <= 0)
             {
                 return;
             }
@@ -524,7 +522,6 @@ namespace TestXYGraphics
             private double GOWandleY(double y)
             {
                 double fy;
-                double fy2;
                 double gow = 0.0;
                 if (yAchse.xsw > 0)
                 {
@@ -536,10 +533,9 @@ namespace TestXYGraphics
                 else
                 {
                     fy = faktorGowYMinus * (yAchse.xa - y);
-                    fy2 = fy;
-                    if (fy2 < 0)
-                        fy2 = 0;
-                    gow = fy2;
+                    if (fy < 0)
+                        fy = 0;
+                    gow = fy;
                 }
                 return (int)gow;
             }
