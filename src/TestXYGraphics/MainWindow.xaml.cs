@@ -92,7 +92,7 @@ namespace TestXYGraphics
             dispatcherTimer.Stop();
             graph.setGraphic("Test4", "X", "Y", 0.0, 0.25, 5.0, -17.0, 1.0, 1.0);
             double xa = 0;
-            double xe = 0.1;
+            double xsw = 0.1;
             double xend = 5;
 
             double[] px = new double[51];
@@ -100,7 +100,7 @@ namespace TestXYGraphics
             int nr = -1;
 
             List<XYGraphic.PointXY> coords = new List<XYGraphic.PointXY>();
-            for (double fx = xa; fx <= xend; fx = fx + xe)
+            for (double fx = xa; fx <= xend; fx = fx + xsw)
             {
                 nr++;
                 coords.Add(new XYGraphic.PointXY(fx, 0.2 * fx * fx * fx - 2.6 * fx * fx + 5 * fx - 2.0));
@@ -118,7 +118,7 @@ namespace TestXYGraphics
             dispatcherTimer.Stop();
             graph.setGraphic("Test5", "X", "Y", 5.0, -0.25, 0.0, -17.0, 1.0, 1.0);
             double xa = 0;
-            double xe = 0.1;
+            double xsw = 0.1;
             double xend = 5;
 
             double[] px = new double[51];
@@ -126,7 +126,7 @@ namespace TestXYGraphics
             int nr = -1;
 
             List<XYGraphic.PointXY> coords = new List<XYGraphic.PointXY>();
-            for (double fx = xa; fx <= xend; fx = fx + xe)
+            for (double fx = xa; fx <= xend; fx = fx + xsw)
             {
                 nr++;
                 coords.Add(new XYGraphic.PointXY(fx, 0.2 * fx * fx * fx - 2.6 * fx * fx + 5 * fx - 2.0));
