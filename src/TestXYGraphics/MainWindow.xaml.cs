@@ -14,7 +14,7 @@ namespace TestXYGraphics
     {
         XYGraphic graph = new XYGraphic();
         private System.Windows.Threading.DispatcherTimer dispatcherTimer;
-        List<XYGraphic.PointXY> coords5=new List<XYGraphic.PointXY>();
+        List<XYGraphic.PointXY> coords6=new List<XYGraphic.PointXY>();
         Random rand = new Random();
         public MainWindow()
         {
@@ -153,18 +153,18 @@ namespace TestXYGraphics
         private void dispatcherTimer_Tick(object sender, EventArgs e)
         {
         CommandManager.InvalidateRequerySuggested();
-            if (coords5.Count == 100)
+            if (coords6.Count == 100)
             {
-                coords5.RemoveAt(0);
-                for (int k = 0; k < coords5.Count; k++)
+                coords6.RemoveAt(0);
+                for (int k = 0; k < coords6.Count; k++)
                 {
-                    coords5[k].x = k;
+                    coords6[k].x = k;
                 }
             }
-            double x = coords5.Count;
+            double x = coords6.Count;
             double y = rand.Next(0, 11);
-            coords5.Add(new XYGraphic.PointXY(x, y));
-            graph.setCoords(coords5);
+            coords6.Add(new XYGraphic.PointXY(x, y));
+            graph.setCoords(coords6);
 
         }
 
