@@ -24,7 +24,7 @@ namespace TestXYGraphics
         {
             graphic = new Graphic(this.gitter, this.xAchse, this.yAchse);
             Color textcolor = Colors.Black;
-            formattedText = new FormattedText("888.88", CultureInfo.GetCultureInfo("DE-de"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
+            formattedText = new FormattedText("888.88", CultureInfo.GetCultureInfo("de-DE"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
             fontHeight = formattedText.Height;
             graphic.setFormattedText(formattedText);
         }
@@ -362,7 +362,7 @@ namespace TestXYGraphics
                     return;
                 }
                 Color textcolor = Colors.Black;
-                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("DE-de"), FlowDirection.LeftToRight, new Typeface("Verdana"), fontsize, new SolidColorBrush(textcolor));
+                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("de-DE"), FlowDirection.LeftToRight, new Typeface("Verdana"), fontsize, new SolidColorBrush(textcolor));
                 double textWidth = fmText.Width;
                 dc.DrawText(fmText, new Point(x - textWidth * 0.5, y - fontheight));
             }
@@ -377,7 +377,7 @@ namespace TestXYGraphics
                     return;
                 }
                 Color textcolor = Colors.Black;
-                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("DE-de"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
+                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("de-DE"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
                 double textWidth = fmText.Width*0.5;
                 double rx = -textWidth - gitter.MaxY * 0.5;
                 double ry =  5;
@@ -398,7 +398,7 @@ namespace TestXYGraphics
                     return;
                 }
                 Color textcolor = Colors.Black;
-                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("DE-de"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
+                FormattedText fmText = new FormattedText(value, CultureInfo.GetCultureInfo("de-DE"), FlowDirection.LeftToRight, new Typeface("Verdana"), 11, new SolidColorBrush(textcolor));
                 double textWidth = fmText.Width;
                 dc.DrawText(fmText, new Point(x - textWidth, y));
             }
